@@ -146,7 +146,7 @@ public class GameManager : MonoBehaviour
     {
         if (!LevelCompletepanel.activeSelf && !rewardedpanel.activeSelf) {
             Motorcycle_Controller.ins.audioSource.Stop ();
-            LevelFailedPanel.SetActive (true);
+            rewardedpanel.SetActive (true);
             AdsManager.Instance.hideBanner1 ();
             AdsManager.Instance.showBanner ();
             AdsManager.Instance.showUnityAdmob ();

@@ -168,22 +168,17 @@ public class Menu : MonoBehaviour {
 
         Instance = this;
 
-        // The second argument is only the fallback when the key is absent. The result is replaced
-        // two lines further down by the "BikeModels" value.
+        // The second argument is only the fallback when the key is absent.
         bikeindex = PlayerPrefs.GetInt("Bike", bikeindex);
         soundbutton.GetComponent<Button>().image.sprite = soundonoff == false ? Sound[0] : Sound[1];
         musicButton.GetComponent<Button>().image.sprite = musiconoff == false ? music[0] : music[1];
 
         // Marks bike 0 as owned on every start, so there is always one bike that can be ridden.
         PlayerPrefs.SetInt("Bike" + 0, 1);
-        // These detail children are read by the earlier "Bike" value. The ownership check below
-        // uses the "BikeModels" value.
         imgdetail.transform.GetChild(bikeindex).gameObject.SetActive(true);
         pricedetail.transform.GetChild(bikeindex).gameObject.SetActive(true);
-        bikeindex = PlayerPrefs.GetInt("BikeModels");
-        // The key is built by string concatenation. For example, bikeindex 3 gives "Bike03", which
-        // is a different key from "Bike3" used elsewhere.
-        if ( PlayerPrefs.GetInt("Bike" + 0 + bikeindex) == 1 )
+        bikeindex = PlayerPrefs.GetInt("Bike");
+        if ( PlayerPrefs.GetInt("Bike" + bikeindex) == 1 )
         {
             Buybtn.transform.GetChild(bikeindex).GetChild(0).gameObject.SetActive(false);
             Ridebtn.transform.GetChild(bikeindex).GetChild(0).gameObject.SetActive(true);
@@ -198,7 +193,11 @@ public class Menu : MonoBehaviour {
             LevelsToUnlock[i].GetComponent<Button>().interactable = true;
         }
 
-        // tempstar is reset to 0 in Awake and Start, so this shows "0/60" at startup.
+        // The best stars saved for each level ("Star" + level) add up to the total.
+        for ( int level = 1 ; level <= Coins.Length ; level++ )
+        {
+            tempstar += PlayerPrefs.GetInt("Star" + level);
+        }
         totalStar.text = (tempstar + "/60").ToString();
     }
 
