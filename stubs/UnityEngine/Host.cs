@@ -119,7 +119,9 @@ namespace UnityEngine
 			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 		}
 
-		public static void Frame ()
+		// One frame; a UI event (a button's OnClick or pointer handler) runs after the Starts, as the
+		// event system's does.
+		public static void Frame (Action uiEvent = null)
 		{
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -129,6 +131,7 @@ namespace UnityEngine
 					if (Send (b, "Start") is IEnumerator routine)
 						Resume (new Timer { target = b, routine = routine });
 				}
+			uiEvent?.Invoke ();
 			foreach (MonoBehaviour b in All<MonoBehaviour> ())
 				if (b.started && Live (b))
 					Send (b, "Update");
