@@ -21,7 +21,7 @@ namespace UnityEngine
 			public float due;
 		}
 
-		public static float step = 1f / 30f;
+		const float step = 1f / 30f;
 		public static string prefsFile = "playerprefs.txt";
 		public static bool quit;
 		internal static List<GameObject> objects = new List<GameObject> ();

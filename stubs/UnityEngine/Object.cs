@@ -180,8 +180,6 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
-		public int childCount { get { return children.Count; } }
-
 		public Transform GetChild (int index)
 		{
 			return children [index];
