@@ -244,10 +244,7 @@ public class JobTests
 	[Fact]
 	public void Job18_ContinueRespawnsOrTheRideFails ()
 	{
-		Ride ("levelone");
-		Do ("hold throttle");
-		Until ("sound: CheckpointSound");
-		Do ("release throttle");
+		PastCheckpoint ();
 		Crash ();
 		Do ("wait 3");
 		Assert.Contains ("scene: GameManager", Do ("tap WatchVideo"));
@@ -278,12 +275,9 @@ public class JobTests
 	[Fact]
 	public void Job20_RetryHomeAndNext ()
 	{
-		Ride ("levelone");
-		Do ("hold throttle");
-		Until ("sound: CheckpointSound");
-		Do ("release throttle");
-		Crash ();
-		Do ("wait 3", "tap WatchVideo", "tap Pause");
+		PastCheckpoint ();
+		Respawn ();
+		Do ("tap Pause");
 		Assert.Contains ("scene: GameManager", Do ("tap Retry"));
 		Assert.Equal (3, GameManager.star);
 		Assert.Contains ("bike Bike0 at (0.0, 0.5, -2.4)", Do ("wait 0.1"));

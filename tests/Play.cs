@@ -63,6 +63,22 @@ static class Play
 		Do ("click Play", "click Ride", "tap " + levelButton, "wait 6.1");
 	}
 
+	// Rides level one past its checkpoint, then lets go of the throttle.
+	public static void PastCheckpoint (params (string key, int value)[] saved)
+	{
+		Ride ("levelone", saved);
+		Do ("hold throttle");
+		Until ("sound: CheckpointSound");
+		Do ("release throttle");
+	}
+
+	// Crashes, waits for the offer to continue and takes it.
+	public static void Respawn ()
+	{
+		Crash ();
+		Do ("wait 3", "tap WatchVideo", "wait 0.1");
+	}
+
 	// Leans back until the neck touches the ground.
 	public static string Crash ()
 	{

@@ -61,10 +61,7 @@ public class RuleTests
 	[Fact]
 	public void StarsRewardAndRespawns ()
 	{
-		Ride ("levelone", ("Star1", 3));
-		Do ("hold throttle");
-		Until ("sound: CheckpointSound");
-		Do ("release throttle");
+		PastCheckpoint (("Star1", 3));
 		Respawn ();
 		Do ("hold throttle");
 		Assert.Contains ("LevelCoins 50 | Score 100 | Reward 150", Until ("stars 2"));
@@ -81,11 +78,4 @@ public class RuleTests
 		Respawn ();
 		Do ("hold throttle");
 		Assert.Contains ("Reward 100", Until ("stars 1"));
-	}
-
-	static void Respawn ()
-	{
-		Crash ();
-		Do ("wait 3", "tap WatchVideo", "wait 0.1");
-	}
-}
+	}}

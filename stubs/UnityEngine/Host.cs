@@ -97,9 +97,15 @@ namespace UnityEngine
 			try {
 				return m.Invoke (target, args);
 			} catch (TargetInvocationException e) {
-				Log ("error: " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + target.GetType ().Name + "." + method + ")");
+				Error (e.InnerException, target.GetType ().Name + "." + method);
 				return null;
 			}
+		}
+
+		// Printed as Unity's console does.
+		static void Error (Exception e, string where)
+		{
+			Log ("error: " + e.GetType ().Name + ": " + e.Message + " (" + where + ")");
 		}
 
 		static MethodInfo Find (Type type, string method)
@@ -153,7 +159,7 @@ namespace UnityEngine
 						try {
 							s.OnStateExit (a, new AnimatorStateInfo (), 0);
 						} catch (Exception e) {
-							Log ("error: " + e.GetType ().Name + ": " + e.Message + " (" + s.GetType ().Name + ".OnStateExit)");
+							Error (e, s.GetType ().Name + ".OnStateExit");
 						}
 				}
 			Input.mouseUp = Input.fire1 = false;
@@ -170,7 +176,7 @@ namespace UnityEngine
 				if (!t.routine.MoveNext ())
 					return;
 			} catch (Exception e) {
-				Log ("error: " + e.GetType ().Name + ": " + e.Message + " (" + t.target.GetType ().Name + " coroutine)");
+				Error (e, t.target.GetType ().Name + " coroutine");
 				return;
 			}
 			t.due = Time.time + (t.routine.Current is WaitForSeconds w ? w.seconds : 0f);
