@@ -107,9 +107,9 @@ public class GameManager : MonoBehaviour
         if (!LevelCompletepanel.activeSelf && !LevelFailedPanel.activeSelf) {
             Motorcycle_Controller.ins.audioSource.Stop ();
             LevelCompletepanel.SetActive (true);
-            // Only finishing the highest unlocked level unlocks the next; replays leave it
-            // unchanged.
-            if (Menu.CurrentLevel >= PlayerPrefs.GetInt ("Levels")) {
+            // Only finishing the highest unlocked level unlocks the next, if there is one; replays
+            // leave it unchanged.
+            if (Menu.CurrentLevel >= PlayerPrefs.GetInt ("Levels") && Menu.CurrentLevel < Menu.Instance.LevelsToUnlock.Count) {
                 PlayerPrefs.SetInt ("Levels", PlayerPrefs.GetInt ("Levels", 1) + 1);
             }
             // A star count of 3 or 2 lights that many stars; any other value lights one.

@@ -35,13 +35,22 @@ public class RuleTests
 		Assert.Contains ("panels LevelSelectionPanel", locked);
 	}
 
+	// Neither a lower level nor the last one unlocks more; after the last, the menu still counts the stars.
 	[Fact]
-	public void FinishingALowerLevelUnlocksNothingMore ()
+	public void FinishingALowerOrTheLastLevelUnlocksNothingMore ()
 	{
 		Ride ("levelone", ("Levels", 5));
 		Do ("hold throttle");
 		Until ("panels HUD,CompletePanel");
 		Assert.Equal (5, PlayerPrefs.GetInt ("Levels"));
+
+		Menu (("Levels", 20));
+		Do ("click Play", "click Ride", "click Level20", "wait 5.1");
+		Find ("Level20").transform.GetChild (2).gameObject.SetActive (false);
+		Do ("hold throttle");
+		Until ("panels HUD,CompletePanel");
+		Assert.Equal (20, PlayerPrefs.GetInt ("Levels"));
+		Assert.Contains ("Stars 3/60", Do ("tap Home", "wait 10.5"));
 	}
 
 	[Fact]
