@@ -4,13 +4,12 @@
 /// </summary>
 public class PlayScript : UnityEngine.MonoBehaviour
 {
-  public PlayScript() {}
   private void Start() {}
   private void Update()
   {
     // Camera.main must resolve to a camera tagged MainCamera, or this throws every frame.
     UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
-    UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
+    UnityEngine.RaycastHit hit;
     // Only objects with colliders can be hit, and the first hit decides the tag. The action fires
     // on release, not on press.
     if (UnityEngine.Input.GetMouseButtonUp(0) && UnityEngine.Physics.Raycast(ray, out hit))
@@ -40,9 +39,9 @@ public class PlayScript : UnityEngine.MonoBehaviour
         if (UnityEngine.PlayerPrefs.GetInt("Bike" + Menu.bikeindex) != 1)
         {
           // Hide every price tag first so only the current bike's tag stays visible.
-          foreach (UnityEngine.Transform transform in Menu.Instance.pricedetail.transform)
+          foreach (UnityEngine.Transform child in Menu.Instance.pricedetail.transform)
           {
-            transform.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
           }
 
           Menu.Instance.pricedetail.transform.GetChild(Menu.bikeindex).gameObject.SetActive(true);
@@ -50,9 +49,9 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
         if (UnityEngine.PlayerPrefs.GetInt("Bike" + Menu.bikeindex) == 1)
         {
-          foreach (UnityEngine.Transform transform2 in Menu.Instance.pricedetail.transform)
+          foreach (UnityEngine.Transform child in Menu.Instance.pricedetail.transform)
           {
-            transform2.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
           }
 
           Menu.Instance.pricedetail.transform.GetChild(Menu.bikeindex).gameObject.SetActive(false);
@@ -81,7 +80,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
       // entries.
       if (hit.collider.tag == "Level1")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 1;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -96,7 +95,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level2")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 2;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -109,7 +108,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level3")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 3;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -122,7 +121,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level4")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 4;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -135,7 +134,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level5")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 5;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -148,7 +147,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level6")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 6;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -161,7 +160,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level7")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 7;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -174,7 +173,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level8")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 8;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -187,7 +186,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level9")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 9;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -200,7 +199,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level10")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 10;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -213,7 +212,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level11")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 11;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -226,7 +225,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level12")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 12;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -239,7 +238,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level13")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 13;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -252,7 +251,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level14")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 14;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -265,7 +264,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level15")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 15;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -278,7 +277,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level16")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 16;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -291,7 +290,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level17")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 17;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -304,7 +303,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level18")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 18;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -317,7 +316,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level19")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 19;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;
@@ -330,7 +329,7 @@ public class PlayScript : UnityEngine.MonoBehaviour
 
       if (hit.collider.tag == "Level20")
       {
-        UnityEngine.MonoBehaviour.print((object)hit.collider.name);
+        UnityEngine.MonoBehaviour.print(hit.collider.name);
         Menu.CurrentLevel = 20;
         Menu.currentLevelCoins = Menu.Instance.Coins[Menu.CurrentLevel - 1];
         Menu.currentTimerindex = Menu.CurrentLevel - 1;

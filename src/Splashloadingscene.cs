@@ -1,6 +1,5 @@
 public class Splashloadingscene : UnityEngine.MonoBehaviour
 {
-  public Splashloadingscene() {}
   private void Start()
   {
     // Invoke counts scaled time, so timeScale 0 would stop both timers from ever firing.

@@ -1,6 +1,5 @@
 public class StartAppBackPlugin : UnityEngine.MonoBehaviour
 {
-  public StartAppBackPlugin() {}
   private void Start()
   {
     StartApp.StartAppWrapper.loadAd();
@@ -9,7 +8,7 @@ public class StartAppBackPlugin : UnityEngine.MonoBehaviour
   private void Update()
   {
     // StartApp sees the back press first; quit only when it returns false.
-    if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Escape) && !StartApp.StartAppWrapper.onBackPressed(((UnityEngine.Object)this.gameObject).name))
+    if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Escape) && !StartApp.StartAppWrapper.onBackPressed(this.gameObject.name))
     {
       this.exit();
     }
