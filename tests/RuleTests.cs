@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The rules that the jobs rest on, each once.
+// The rules that PlayerTests rest on, each once.
 public class RuleTests
 {
 	[Fact]

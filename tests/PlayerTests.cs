@@ -2,11 +2,11 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// One test a job of shared/JOBS.md, each from the scene that the job begins in.
-public class JobTests
+// One test for each thing the player does, each from the scene that it begins in.
+public class PlayerTests
 {
 	[Fact]
-	public void Job01_SplashAsksForAdsThenLoadsTheMenu ()
+	public void SplashAsksForAdsThenLoadsTheMenu ()
 	{
 		Start (0);
 		string first = Do ("wait 1.4");
@@ -19,7 +19,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_BackKeyAsksStartAppThenQuits ()
+	public void BackKeyAsksStartAppThenQuits ()
 	{
 		Start (0);
 		Assert.Contains ("ad: StartApp loadAd\n", Do ("wait 0.1"));
@@ -28,7 +28,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_MenuRestoresTheSavedState ()
+	public void MenuRestoresTheSavedState ()
 	{
 		Start (1, ("Bike", 2), ("Bike2", 1), ("Coins", 7000), ("Levels", 3), ("Star1", 3), ("Star2", 2));
 		string screen = Do ("wait 0.1");
@@ -41,7 +41,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_IntroHandsOverToTheMainCamera ()
+	public void IntroHandsOverToTheMainCamera ()
 	{
 		Start (1);
 		Assert.Contains ("camera IntroCamera", Do ("wait 3.9"));
@@ -54,7 +54,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_GarageOpensByButtonOrPlayObject ()
+	public void GarageOpensByButtonOrPlayObject ()
 	{
 		Menu (("Bike", 1));
 		string garage = Do ("tap PlayStart");
@@ -66,7 +66,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_BrowsingFollowsOwnershipAndTurnsTheBike ()
+	public void BrowsingFollowsOwnershipAndTurnsTheBike ()
 	{
 		Menu (("Bike1", 1));
 		Do ("tap PlayStart");
@@ -94,7 +94,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_BuyPaysAndOwnsTheBikeAndDealPanelOpens ()
+	public void BuyPaysAndOwnsTheBikeAndDealPanelOpens ()
 	{
 		Menu (("Coins", 6000));
 		Do ("tap PlayStart", "tap Next", "wait 3", "click Buy");
@@ -110,7 +110,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_RidePicksTheBikeAndOpensLevelSelection ()
+	public void RidePicksTheBikeAndOpensLevelSelection ()
 	{
 		Menu (("Bike1", 1));
 		string levels = Do ("tap PlayStart", "tap Next", "wait 3", "click Ride");
@@ -120,7 +120,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_LevelChoiceLoadsTheGame ()
+	public void LevelChoiceLoadsTheGame ()
 	{
 		Menu ();
 		string loading = Do ("click Play", "click Ride", "tap levelone");
@@ -138,7 +138,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_SettingsPauseSoundAndMusic ()
+	public void SettingsPauseSoundAndMusic ()
 	{
 		Start (1);
 		Assert.Contains ("panels SettingPanel", Do ("tap Setting"));
@@ -154,7 +154,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_PrivacyPanelAndLinks ()
+	public void PrivacyPanelAndLinks ()
 	{
 		Start (1);
 		Assert.Contains ("panels PrivacyPanel", Do ("tap Privacy"));
@@ -165,7 +165,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_QuitPanelAsksBeforeQuitting ()
+	public void QuitPanelAsksBeforeQuitting ()
 	{
 		Start (1);
 		Assert.Contains ("panels QuitPanel", Do ("tap Quit"));
@@ -176,7 +176,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_TheChosenLevelAndBikeAppearAtTheStart ()
+	public void TheChosenLevelAndBikeAppearAtTheStart ()
 	{
 		Menu (("Bike1", 1), ("Levels", 3));
 		Do ("tap PlayStart", "tap Next", "wait 3", "click Ride", "tap levelthree", "wait 6.1");
@@ -184,7 +184,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_RidingFollowsTheHudButtons ()
+	public void RidingFollowsTheHudButtons ()
 	{
 		Ride ("levelone");
 		string riding = Do ("hold throttle", "wait 2");
@@ -202,7 +202,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_CheckpointKeepsTheBikesPlace ()
+	public void CheckpointKeepsTheBikesPlace ()
 	{
 		Ride ("levelone");
 		Do ("hold throttle");
@@ -211,7 +211,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_FinishShowsTheCompletePanelAndSaves ()
+	public void FinishShowsTheCompletePanelAndSaves ()
 	{
 		Ride ("levelone", ("Coins", 100));
 		Do ("hold throttle");
@@ -228,7 +228,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_HurdleCrashesTheRider ()
+	public void HurdleCrashesTheRider ()
 	{
 		Ride ("leveltwo", ("Levels", 2));
 		Do ("hold throttle");
@@ -242,7 +242,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_ContinueRespawnsOrTheRideFails ()
+	public void ContinueRespawnsOrTheRideFails ()
 	{
 		PastCheckpoint ();
 		Crash ();
@@ -264,7 +264,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_PauseStopsTimeAndResumeGoesOn ()
+	public void PauseStopsTimeAndResumeGoesOn ()
 	{
 		Ride ("levelone");
 		Assert.Contains ("panels PausePanel", Do ("tap Pause"));
@@ -273,7 +273,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job20_RetryHomeAndNext ()
+	public void RetryHomeAndNext ()
 	{
 		PastCheckpoint ();
 		Respawn ();
