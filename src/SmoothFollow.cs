@@ -62,8 +62,8 @@ public class SmoothFollow : MonoBehaviour {
 		
 
 
-		// Damping times deltaTime is the fraction of the gap closed this frame; at a damping of 3 and 60 fps
-		// that is 0.05, about 5% per frame.
+		// Damping times deltaTime is the fraction of the gap closed this frame; at a damping of 3
+		// and 60 fps that is 0.05, about 5% per frame.
 		currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		
